@@ -8,7 +8,7 @@ public class Mute : MonoBehaviour
     AudioSource audioSource;
 
 
-    void update()
+    public void update()
     {
 
 

@@ -184,6 +184,7 @@ public class coinsfree : MonoBehaviour
 
 
         moneyAmount = 0;
+        vbucksamount = 0;
 
         buyButton.gameObject.SetActive(true);
         riflePrice.gameObject.SetActive(false);
