@@ -226,12 +226,16 @@ namespace UnityEngine
                     now.Add((boxes[i], boxes[j]));
                     if (contacts.Contains((boxes[i], boxes[j])))
                         continue;
-                    foreach (var script in boxes[i].gameObject.components.OfType<MonoBehaviour>().ToList())
-                        send(script, "OnTriggerEnter2D", boxes[j]);
-                    foreach (var script in boxes[j].gameObject.components.OfType<MonoBehaviour>().ToList())
-                        send(script, "OnTriggerEnter2D", boxes[i]);
+                    enter(boxes[i], boxes[j]);
+                    enter(boxes[j], boxes[i]);
                 }
             contacts = now;
+        }
+
+        static void enter(Collider2D self, Collider2D other)
+        {
+            foreach (var script in self.gameObject.components.OfType<MonoBehaviour>().ToList())
+                send(script, "OnTriggerEnter2D", other);
         }
 
         internal static void resume(Routine routine)
