@@ -37,6 +37,12 @@ public class JobTests
         Host.wait(seconds);
     }
 
+    static void balances(int coins, int vbucks)
+    {
+        PlayerPrefs.SetInt("MoneyAmount", coins);
+        PlayerPrefs.SetInt("coinsamount", vbucks);
+    }
+
     static void type(params string[] keys)
     {
         foreach (var key in keys)
@@ -138,8 +144,7 @@ public class JobTests
     [Fact]
     public void menu_shows_both_saved_balances()
     {
-        PlayerPrefs.SetInt("MoneyAmount", 120);
-        PlayerPrefs.SetInt("coinsamount", 7);
+        balances(120, 7);
         Host.open(0);
         Assert.Contains("texts: coins 120 | vbucks 7\n", Host.screen());
     }
@@ -157,8 +162,7 @@ public class JobTests
     [Fact]
     public void shop_sells_each_item_for_its_price_and_keeps_it_bought()
     {
-        PlayerPrefs.SetInt("MoneyAmount", 1500);
-        PlayerPrefs.SetInt("coinsamount", 150);
+        balances(1500, 150);
         Host.open(1);
         type("buy knight", "buy green", "buy pirate");
         Assert.Contains("texts: coins 0 | vbucks 0\n", Host.screen());
@@ -169,8 +173,7 @@ public class JobTests
     [Fact]
     public void shop_locks_a_buy_button_when_short()
     {
-        PlayerPrefs.SetInt("MoneyAmount", 999);
-        PlayerPrefs.SetInt("coinsamount", 149);
+        balances(999, 149);
         Host.open(1);
         type("buy green", "buy pirate");
         Assert.Contains("texts: coins 999 | vbucks 149\n", Host.screen());
@@ -180,8 +183,7 @@ public class JobTests
     [Fact]
     public void shop_play_and_exit_save_both_balances_and_characters_opens_6()
     {
-        PlayerPrefs.SetInt("MoneyAmount", 600);
-        PlayerPrefs.SetInt("coinsamount", 200);
+        balances(600, 200);
         Host.open(1);
         type("buy knight", "buy pirate", "play");
         Assert.True(shown("start"));
@@ -197,8 +199,7 @@ public class JobTests
     [Fact]
     public void shop_reset_wipes_every_key_and_both_balances()
     {
-        PlayerPrefs.SetInt("MoneyAmount", 600);
-        PlayerPrefs.SetInt("coinsamount", 200);
+        balances(600, 200);
         PlayerPrefs.SetInt("CouponValid", 1);
         PlayerPrefs.SetInt("knightCH", 1);
         Host.open(1);
