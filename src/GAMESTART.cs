@@ -16,7 +16,8 @@ public class GAMESTART : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // WaitForSeconds runs on scaled time, so the freeze lands one second after start.
+        // WaitForSeconds runs on scaled time, so the freeze lands one second after start,
+        // unless a mode was already chosen.
         StartCoroutine("ok");
         // A missing key reads as 0, keeping extreme locked on first launch.
         highscore = PlayerPrefs.GetInt("highscore");
@@ -60,7 +61,8 @@ public class GAMESTART : MonoBehaviour
     IEnumerator ok()
     {
         yield return new WaitForSeconds(1);
-        Time.timeScale = 0;
+        if (scenes[0].activeSelf)
+            Time.timeScale = 0;
 
     }
 }

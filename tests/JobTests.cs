@@ -52,6 +52,11 @@ public class JobTests
     [Fact]
     public void start_menu_freezes_time_until_normal()
     {
+        // A mode chosen within the first second is not frozen afterwards.
+        Host.open(5);
+        Host.press("normal");
+        Host.wait(2);
+        Assert.Equal(1, Time.timeScale);
         Host.open(5);
         Host.wait(2);
         Assert.Equal(0, Time.timeScale);
