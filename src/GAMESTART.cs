@@ -18,7 +18,7 @@ public class GAMESTART : MonoBehaviour
     {
         // WaitForSeconds runs on scaled time, so the freeze lands one second after start,
         // unless a mode was already chosen.
-        StartCoroutine("ok");
+        StartCoroutine("freeze");
         // A missing key reads as 0, keeping extreme locked on first launch.
         highscore = PlayerPrefs.GetInt("highscore");
     }
@@ -45,7 +45,7 @@ public class GAMESTART : MonoBehaviour
         scenes[1].SetActive(true);
         scenes[0].SetActive(false);
         scenes[2].SetActive(false);
-        // Undoes the freeze set by ok so play can run.
+        // Undoes the freeze of the start menu so play can run.
         Time.timeScale = 1;
     }
     public void onextreme()
@@ -58,7 +58,7 @@ public class GAMESTART : MonoBehaviour
         Time.timeScale = 1;
     }
 
-    IEnumerator ok()
+    IEnumerator freeze()
     {
         yield return new WaitForSeconds(1);
         if (scenes[0].activeSelf)
