@@ -14,9 +14,9 @@ public class coinsfree : MonoBehaviour
 
    
 
-    int isRifleSold;
-    int rougesold;
-    int seen;
+    int knightsold;
+    int greensold;
+    int piratesold;
 
     public Text moneyAmountText;
     public Text coinsAmountText;
@@ -52,20 +52,20 @@ public class coinsfree : MonoBehaviour
         // without reloading.
         moneyAmountText.text = moneyAmount.ToString(); //important for showing amount of MMLs
         coinsAmountText.text = vbucksamount.ToString();//important for showing amount of VBucks
-        //checks if rifle of mml has been sold
+        //checks if the knight has been sold
 
-        isRifleSold = PlayerPrefs.GetInt("knight");
-        //if the of the money box is greater than or equal to the cost of the toy and the isRifleSold int is less or equal to zero,
-        //then the the button for buying the rifle is interactable, meaning it can be buy-able.
+        knightsold = PlayerPrefs.GetInt("knight");
+        //if the of the money box is greater than or equal to the cost of the knight and the knightsold int is less or equal to zero,
+        //then the the button for buying the knight is interactable, meaning it can be buy-able.
 
 
-        if (moneyAmount >= 500  && isRifleSold == 0)
+        if (moneyAmount >= 500  && knightsold == 0)
         {
            
             buyButton.interactable = true;
         }
         //if all the prior conditions are met and the toy has been bought, then the ui will show the price tag and buy button will be hidden.
-        else if (isRifleSold == 1)
+        else if (knightsold == 1)
         {
            
             buyButton.gameObject.SetActive(false);
@@ -80,14 +80,14 @@ public class coinsfree : MonoBehaviour
 
         //exact same principle but with a different item and a different cost
 
-        rougesold = PlayerPrefs.GetInt("green");
+        greensold = PlayerPrefs.GetInt("green");
 
         // Costs 1000 coins; owned when the "green" key is 1.
-        if (moneyAmount >= 1000 && rougesold == 0)
+        if (moneyAmount >= 1000 && greensold == 0)
         {
             buyutton.interactable = true;
         }
-        else if (rougesold == 1)
+        else if (greensold == 1)
         {
             buyutton.gameObject.SetActive(false);
             rougeprice.gameObject.SetActive(true);
@@ -101,14 +101,14 @@ public class coinsfree : MonoBehaviour
 
         // This item costs 150 of the second currency (vbucksamount), not coins; owned when the
         // "pirate" key is 1.
-        seen = PlayerPrefs.GetInt("pirate");
+        piratesold = PlayerPrefs.GetInt("pirate");
 
-        if (vbucksamount >= 150 && seen == 0)
+        if (vbucksamount >= 150 && piratesold == 0)
         {
 
             Sensaii.interactable = true;
         }
-        else if (seen == 1)
+        else if (piratesold == 1)
         {
             Sensaii.gameObject.SetActive(false);
             sensaiprice.gameObject.SetActive(true);
