@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class menucoins : MonoBehaviour
 {
 
-    private int menucoine;
+    private int coins;
     private int vbucks;
 
     public Text menucoin;
@@ -17,14 +17,14 @@ public class menucoins : MonoBehaviour
     void Start()
     {
         // Read once, so later saves show only after reload.
-        menucoine = PlayerPrefs.GetInt("MoneyAmount");
+        coins = PlayerPrefs.GetInt("MoneyAmount");
         vbucks = PlayerPrefs.GetInt("coinsamount");
     }
 
     // Update is called once per frame
     void Update()
     {
-        menucoin.text = menucoine.ToString();
+        menucoin.text = coins.ToString();
         bucksv.text = vbucks.ToString();
 
     }
