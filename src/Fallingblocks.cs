@@ -6,7 +6,7 @@ public class Fallingblocks : MonoBehaviour
 
     public Vector2 speedminmax;
     private float speed;
-    private float visible;
+    private float bottom;
     public AudioSource trick;
     public GameObject missile;
     public GameObject shield;
@@ -18,7 +18,7 @@ public class Fallingblocks : MonoBehaviour
         // Speed is fixed at spawn, so blocks spawned later fall faster for their whole drop.
         speed = Mathf.Lerp(speedminmax.x, speedminmax.y, difficulty.getdifficultypercent());
         // Blocks below this y are destroyed; e.g. size 5, scale 1 gives -6.
-        visible = -Camera.main.orthographicSize - transform.localScale.y;
+        bottom = -Camera.main.orthographicSize - transform.localScale.y;
     }
 
 
@@ -26,7 +26,7 @@ public class Fallingblocks : MonoBehaviour
     void Update()
     {
         transform.Translate(Vector3.down * speed * Time.deltaTime);
-        if (transform.position.y < visible)
+        if (transform.position.y < bottom)
         {
 
             Destroy(gameObject);
