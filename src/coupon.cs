@@ -194,8 +194,8 @@ public class coupon : MonoBehaviour
 
     public void load()
     {
-        AdRequest load = new AdRequest.Builder().Build();
-        myad.LoadAd(load);
+        AdRequest request = new AdRequest.Builder().Build();
+        myad.LoadAd(request);
     }
 
 
