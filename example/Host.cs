@@ -97,14 +97,14 @@ public static class Host
     // A level (hidden) with a spawner over the platform; its block is a prefab, not in the scene.
     static GameObject level(string name, float slowest, float fastest)
     {
-        var shown = make(name, null, false);
+        var made = make(name, null, false);
         var block = box("block", 0, 0, 1, 1);
         Engine.objects.Remove(block);
         block.AddComponent<Fallingblocks>().speedminmax = new Vector2(slowest, fastest);
-        var drop = make("spawner", shown).AddComponent<spawner>();
+        var drop = make("spawner", made).AddComponent<spawner>();
         drop.block = block;
         drop.transform.position = new Vector3(0, 6);
-        return shown;
+        return made;
     }
 
     static void lay(int index)
