@@ -1,4 +1,4 @@
-// One test a job of shared/JOBS.md, through the scenes that the start lays and the buttons that a player
+// One test for each job of the game, through the scenes that the start lays and the buttons that a player
 // types, then the rules that the jobs rest on.
 using System.Linq;
 using GoogleMobileAds.Api;
